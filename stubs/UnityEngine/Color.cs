@@ -1,0 +1,18 @@
+// Stand-in for the Unity engine, which cannot run here: an RGBA colour.
+namespace UnityEngine {
+    public struct Color {
+        public float r;
+        public float g;
+        public float b;
+        public float a;
+
+        public static Color white { get { return new Color(1, 1, 1, 1); } }
+
+        public Color(float r, float g, float b, float a) {
+            this.r = r;
+            this.g = g;
+            this.b = b;
+            this.a = a;
+        }
+    }
+}
