@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace uk.co.brirodex.pocketuniverse {
+    public class ColorArray {
+        public Color[] Colors;
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+namespace uk.co.brirodex.pocketuniverse.game.bodies {
+    public class JournalEntryHandler : MonoBehaviour {
+    }
+}

@@ -1,0 +1,4 @@
+namespace uk.co.brirodex.pocketuniverse.game.bodies {
+    public class MeteorAppearanceController : BodyAppearanceController {
+    }
+}

@@ -1,0 +1,4 @@
+namespace uk.co.brirodex.pocketuniverse.game.bodies.planets {
+    public class PlanetEventHandler : BodyEventHandler {
+    }
+}
