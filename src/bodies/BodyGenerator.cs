@@ -1,5 +1,6 @@
 using UnityEngine;
 using uk.co.brirodex.pocketuniverse.resources;
+using uk.co.brirodex.pocketuniverse.game.bodies.planets;
 using UnityEngine.Events;
 using System.Collections;
 
@@ -209,7 +210,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
 
             // Re-applied because objects parented after the first pass, such as the destruction
             // particles, keep their own layer. SetParent does not change layers.
-            LorriRioUtils.SetLayerRecursively(obj, "Body Pool");
+            BriroDexExtensions.SetLayerRecursively(obj, "Body Pool");
 
             callback(body);
         }
@@ -358,7 +359,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
 
             yield return new WaitForEndOfFrame();
 
-            LorriRioUtils.SetLayerRecursively(obj, "Body Pool");
+            BriroDexExtensions.SetLayerRecursively(obj, "Body Pool");
             // Replaces the "Generated Body" placeholder name. The name is final only when the
             // callback runs.
             obj.name = "Moon: " + name;
@@ -507,7 +508,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
 
             yield return new WaitForEndOfFrame();
 
-            LorriRioUtils.SetLayerRecursively(obj, "Body Pool");
+            BriroDexExtensions.SetLayerRecursively(obj, "Body Pool");
             obj.name = "Planet: " + name;
 
             callback(body);
@@ -664,7 +665,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
 
             yield return new WaitForEndOfFrame();
 
-            LorriRioUtils.SetLayerRecursively(obj, "Body Pool");
+            BriroDexExtensions.SetLayerRecursively(obj, "Body Pool");
             obj.name = "Gas Giant: " + name;
 
             callback(body);

@@ -180,7 +180,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             inSetupBody.AppearanceController.CalculateSize(1.0f);
 
             // Set the layer of the new gameObject.
-            LorriRioUtils.SetLayerRecursively(inBody, "Body Pool");
+            BriroDexExtensions.SetLayerRecursively(inBody, "Body Pool");
 
             // The meteor's GameObject is not renamed, so it keeps the name Instantiate gave the
             // clone.
@@ -299,14 +299,12 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             // Temperature goes on the body, not on the appearance controller.
             inSetupBody.Temperature = temperature;
 
-            // colors must hold at least one entry, because index 0 of an empty array throws. The
-            // moon's appearance takes the first entry of colors, while the color parameter only
-            // goes to the body.
-            inAppearanceController.ColorArray = colors[0];
+            // The moon's appearance takes the color parameter, as the body does.
+            inAppearanceController.ColorArray = color;
             inAppearanceController.AtmosphereThickness = atmosphereThickness;
 
             // Set the layer of the new gameObject.
-            LorriRioUtils.SetLayerRecursively(inBody, "Body Pool");
+            BriroDexExtensions.SetLayerRecursively(inBody, "Body Pool");
 
             // Gives the gameObject a more usable name in the Hierarchy.
             inBody.name = "Moon: " + name;
@@ -424,7 +422,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             inAppearanceController.AtmosphereThickness = atmosphereThickness;
 
             // Set the layer of the new gameObject.
-            LorriRioUtils.SetLayerRecursively(inBody, "Body Pool");
+            BriroDexExtensions.SetLayerRecursively(inBody, "Body Pool");
 
             // Gives the gameObject a more usable name in the Hierarchy.
             inBody.name = "Planet: " + name;
@@ -557,7 +555,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             inAppearanceController.TurbulenceSpeed = turbulenceSpeed;
 
             // Set the layer of the new gameObject.
-            LorriRioUtils.SetLayerRecursively(inBody, "Body Pool");
+            BriroDexExtensions.SetLayerRecursively(inBody, "Body Pool");
 
             // Gives the gameObject a more usable name in the Hierarchy.
             inBody.name = "Gas Giant: " + name;
@@ -715,7 +713,11 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
 
         // Proxy function for the adding of terrestrial planets.
         public static void GenerateTerrestrialPlanet() {
-            
+            ColorArray color = new ColorArray();
+            GeneratePlanet(System.DateTime.Now.Ticks, false, "Terrestrial Planet", true, SimpleBody.BodyType.Planet,
+                SimpleBody.BodySubType.Terra, true, 1, true, true, 1, true, true, true, true, true, 1, true, true, 0, true,
+                true, null, true, new ColorArray[] { color }, color, true, true, 1, 1, Color.white, Color.white,
+                Color.white, 1, 1, 1, Random.Range(0, int.MaxValue));
         }
     }
 }
