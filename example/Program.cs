@@ -1,0 +1,32 @@
+// Stands in for the engine's part, which loads the scene whose one object carries Bootstrap, and
+// for a caller's part, which builds bodies and reads them.
+using UnityEngine;
+using uk.co.brirodex.pocketuniverse;
+using uk.co.brirodex.pocketuniverse.game.bodies;
+
+namespace Example {
+    public static class Program {
+        public static void Main(string[] args) {
+            new GameObject("Bootstrap").AddComponent<Bootstrap>();
+
+            string planetName = args.Length > 0 ? args[0] : "Kepler";
+            string starName = args.Length > 1 ? args[1] : "Sol";
+            ColorArray blue = new ColorArray { Colors = new[] { new Color(0.2f, 0.4f, 1, 1) } };
+            ColorArray yellow = new ColorArray { Colors = new[] { new Color(1, 0.9f, 0.4f, 1) } };
+
+            Print(BodyGeneratorImmediate.GeneratePlanet(System.DateTime.Now.Ticks, false, planetName, true,
+                SimpleBody.BodyType.Planet, SimpleBody.BodySubType.Terra, true, 1, true, true, 1, true, true, false, true,
+                true, 1, true, true, 0, true, true, null, true, new[] { blue }, blue, true, true, 0.5f, 1, Color.white,
+                Color.white, Color.white, 288, 1, 1, 7));
+            Print(BodyGeneratorImmediate.GenerateStar(System.DateTime.Now.Ticks, false, starName, SimpleBody.BodyType.Star,
+                SimpleBody.BodySubType.Special, true, 100, true, true, 1, true, true, true, true, true, 1, true, true, 0, true,
+                true, null, true, new[] { yellow }, yellow, true, true, true, 1, true, true, 5800, true, 11));
+        }
+
+        private static void Print(SimpleBody body) {
+            MeshRenderer renderer = body.GetComponent<MeshRenderer>();
+            System.Console.WriteLine($"{body.gameObject.name}: layer {body.gameObject.layer}, scale {body.transform.localScale}, " +
+                $"{(renderer == null ? 0 : renderer.materials.Length)} materials");
+        }
+    }
+}
