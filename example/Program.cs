@@ -21,6 +21,20 @@ namespace Example {
             Print(BodyGeneratorImmediate.GenerateStar(System.DateTime.Now.Ticks, false, starName, SimpleBody.BodyType.Star,
                 SimpleBody.BodySubType.Special, true, 100, true, true, 1, true, true, true, true, true, 1, true, true, 0, true,
                 true, null, true, new[] { yellow }, yellow, true, true, true, 1, true, true, 5800, true, 11));
+
+            // The moon is built over frames: the engine runs them until the callback brings it.
+            SimpleBody moon = null;
+            BodyGenerator.GenerateMoonAsync(System.DateTime.Now.Ticks, false, planetName + " I", SimpleBody.BodyType.Moon,
+                SimpleBody.BodySubType.Rocky, true, 0.1f, true, true, 1, true, true, false, true, true, 1, true, true, 0,
+                true, true, null, true, new[] { blue }, blue, true, true, 0, 0.1f, Color.white, Color.white, Color.white,
+                200, 1, 1, 13, delegate(SimpleBody body) { moon = body; });
+            int frame = 0;
+            while (moon == null) {
+                EngineLoop.RunFrame();
+                frame++;
+            }
+            Print(moon);
+            System.Console.WriteLine($"arrived at the end of frame {frame}");
         }
 
         private static void Print(SimpleBody body) {
