@@ -2,6 +2,7 @@
 // for a caller's part, which builds bodies and reads them.
 using UnityEngine;
 using uk.co.brirodex.pocketuniverse;
+using uk.co.brirodex.pocketuniverse.game;
 using uk.co.brirodex.pocketuniverse.game.bodies;
 
 namespace Example {
@@ -14,13 +15,15 @@ namespace Example {
             ColorArray blue = new ColorArray { Colors = new[] { new Color(0.2f, 0.4f, 1, 1) } };
             ColorArray yellow = new ColorArray { Colors = new[] { new Color(1, 0.9f, 0.4f, 1) } };
 
-            Print(BodyGeneratorImmediate.GeneratePlanet(System.DateTime.Now.Ticks, false, planetName, true,
+            SimpleBody planet = BodyGeneratorImmediate.GeneratePlanet(System.DateTime.Now.Ticks, false, planetName, true,
                 SimpleBody.BodyType.Planet, SimpleBody.BodySubType.Terra, true, 1, true, true, 1, true, true, false, true,
                 true, 1, true, true, 0, true, true, null, true, new[] { blue }, blue, true, true, 0.5f, 1, Color.white,
-                Color.white, Color.white, 288, 1, 1, 7));
-            Print(BodyGeneratorImmediate.GenerateStar(System.DateTime.Now.Ticks, false, starName, SimpleBody.BodyType.Star,
+                Color.white, Color.white, 288, 1, 1, 7);
+            SimpleBody star = BodyGeneratorImmediate.GenerateStar(System.DateTime.Now.Ticks, false, starName, SimpleBody.BodyType.Star,
                 SimpleBody.BodySubType.Special, true, 100, true, true, 1, true, true, true, true, true, 1, true, true, 0, true,
-                true, null, true, new[] { yellow }, yellow, true, true, true, 1, true, true, 5800, true, 11));
+                true, null, true, new[] { yellow }, yellow, true, true, true, 1, true, true, 5800, true, 11);
+            Print(planet);
+            Print(star);
 
             // The moon is built over frames: the engine runs them until the callback brings it.
             SimpleBody moon = null;
@@ -35,6 +38,18 @@ namespace Example {
             }
             Print(moon);
             System.Console.WriteLine($"arrived at the end of frame {frame}");
+
+            // Whoever receives a body shows its label; the labels turn to the camera each frame.
+            Bootstrap.GetInstance().Game.Camera.transform.position = new Vector3(0, 0, -100);
+            foreach (SimpleBody body in new[] { planet, star, moon }) {
+                body.GetComponent<BodyNameOverlay>().Initialize();
+            }
+            EngineLoop.RunFrame();
+            foreach (SimpleBody body in new[] { planet, star, moon }) {
+                TextMesh label = body.GetComponent<BodyNameOverlay>().Name;
+                System.Console.WriteLine($"label {label.text}: {(label.gameObject.activeSelf ? "shown" : "hidden")}, " +
+                    $"scale {label.transform.localScale}");
+            }
         }
 
         private static void Print(SimpleBody body) {
