@@ -16,7 +16,7 @@ namespace UnityEngine {
         }
 
         // Calls the component's own method of that name, public or not, if it has one.
-        internal void SendMessage(string methodName) {
+        internal void RunOwnMethod(string methodName) {
             GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
                 null, System.Type.EmptyTypes, null)?.Invoke(this, null);
         }

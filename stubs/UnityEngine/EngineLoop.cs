@@ -10,7 +10,7 @@ namespace UnityEngine {
             foreach (GameObject obj in GameObject.Scene.Where(obj => obj.activeInHierarchy).ToList()) {
                 foreach (MonoBehaviour behaviour in obj.components.OfType<MonoBehaviour>().ToList()) {
                     if (behaviour.enabled) {
-                        behaviour.SendMessage("Update");
+                        behaviour.RunOwnMethod("Update");
                     }
                 }
             }

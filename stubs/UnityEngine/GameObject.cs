@@ -42,7 +42,7 @@ namespace UnityEngine {
             T component = Activator.CreateInstance<T>();
             component.gameObject = this;
             components.Add(component);
-            component.SendMessage("Awake");
+            component.RunOwnMethod("Awake");
             return component;
         }
 

@@ -1,14 +1,6 @@
 // Stand-in for the Unity engine, which cannot run here: the point of a text at its position.
 namespace UnityEngine {
     public enum TextAnchor {
-        UpperLeft,
-        UpperCenter,
-        UpperRight,
-        MiddleLeft,
-        MiddleCenter,
-        MiddleRight,
-        LowerLeft,
-        LowerCenter,
-        LowerRight
+        LowerCenter
     }
 }
