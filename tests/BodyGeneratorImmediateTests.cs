@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
-using uk.co.brirodex.pocketuniverse;
 using uk.co.brirodex.pocketuniverse.game.bodies;
 using uk.co.brirodex.pocketuniverse.game.bodies.planets;
 using SubType = uk.co.brirodex.pocketuniverse.game.bodies.SimpleBody.BodySubType;
