@@ -61,6 +61,26 @@ namespace Tests {
             AssertPlanet(ArrivesAtTheEndOfFrame(23), SubType.Special, 1, Resources.Textures.Terrestrial[0]);
         }
 
+        // A moon started in the same frame seeds the shared source after the planet has; the
+        // planet still picks its texture by its own seed, as when built at once.
+        [Fact]
+        public void PlanetBuiltBesideAMoonPicksItsTextureByItsOwnSeed() {
+            Resources.Textures.Desert = new Texture2D[8];
+            for (int i = 0; i < 8; i++) {
+                Resources.Textures.Desert[i] = new Texture2D(1, 1);
+            }
+            Texture2D own = Planet(true, SubType.Desert).GetComponent<MeshRenderer>().materials[0].GetTexture("_SecondaryTex");
+
+            BodyGenerator.GeneratePlanetAsync(CreatedAt, true, "Kepler", true, SimpleBody.BodyType.Planet, SubType.Desert,
+                true, Mass, false, false, Density, true, true, true, false, false, 3, true, true, 4, false, false, Ring,
+                true, Colors, Chosen, true, false, 0.3f, 0.6f, Cloud, Color.white, Color.white, 290, 1, 1, Seed, Receive);
+            BodyGenerator.GenerateMoonAsync(CreatedAt, true, "Luna", SimpleBody.BodyType.Moon, SubType.Rocky, true, Mass,
+                false, false, Density, true, true, true, false, false, 3, true, true, 4, false, false, Ring, true, Colors,
+                Chosen, true, false, 0.3f, 0.6f, Cloud, Color.white, Color.white, 290, 1, 1, 7, delegate { });
+
+            AssertPlanet(ArrivesAtTheEndOfFrame(23), SubType.Desert, 2, own);
+        }
+
         [Fact]
         public void GasGiantArrivesAtTheEndOfFrameTwentyOne() {
             BodyGenerator.GenerateGasGiantAsync(CreatedAt, true, "Jove", SimpleBody.BodyType.GasGiant, SubType.Special,

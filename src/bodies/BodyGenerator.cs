@@ -233,10 +233,6 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
         private static IEnumerator GenerateMoonCoroutine(long createdAt,
         bool isLaunched, string name, SimpleBody.BodyType type, SimpleBody.BodySubType subType, bool massModifierEnabled, float mass, bool massEditModifierEnabled, bool densityModifierEnabled, float density, bool densityEditModifierEnabled, bool positionLockedModifierEnabled, bool isPositionLocked, bool positionLockedEditModifierEnabled, bool spinSpeedModifierEnabled, float spinSpeed, bool spinSpeedEditModifierEnabled, bool spinAngleModifierEnabled, float spinAngle, bool spinAngleEditModifierEnabled, bool ringColorModifierEnabled, ColorArray ringColor, bool ringColorEditModifierEnabled, ColorArray[] colors, ColorArray color, bool colorModifierEnabled, bool colorEditModifierEnabled, float seaLevel, float atmosphereThickness, Color cloudColor, Color lavaColor, Color iceColor, float temperature, float bumpStrength, float iceCapStrength, int seed, UnityAction<SimpleBody> callback, GameObject obj) {
 
-            // Same global-seed caveat as for meteors. The moon texture pick happens after several
-            // waits.
-            Random.InitState(seed);
-
             ResourcesContainer resources = Bootstrap.GetInstance().Resources;
 
             MeshRenderer renderer = obj.GetComponent<MeshRenderer>();
@@ -321,6 +317,9 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             
             yield return new WaitForEndOfFrame();
             
+            // Seeded just before the pick, so other bodies built in the same frames draw nothing in
+            // between.
+            Random.InitState(seed);
             // Moons pick from the moon set whatever their sub type. The detail texture is always
             // the first entry, so Detail must hold at least one.
             Texture2D secondaryTex = resources.Textures.Moon.Random();
@@ -383,10 +382,6 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
         /// </summary>
         private static IEnumerator GeneratePlanetCoroutine(long createdAt,
         bool isLaunched, string name, bool atmosphere, SimpleBody.BodyType type, SimpleBody.BodySubType subType, bool massModifierEnabled, float mass, bool massEditModifierEnabled, bool densityModifierEnabled, float density, bool densityEditModifierEnabled, bool positionLockedModifierEnabled, bool isPositionLocked, bool positionLockedEditModifierEnabled, bool spinSpeedModifierEnabled, float spinSpeed, bool spinSpeedEditModifierEnabled, bool spinAngleModifierEnabled, float spinAngle, bool spinAngleEditModifierEnabled, bool ringColorModifierEnabled, ColorArray ringColor, bool ringColorEditModifierEnabled, ColorArray[] colors, ColorArray color, bool colorModifierEnabled, bool colorEditModifierEnabled, float seaLevel, float atmosphereThickness, Color cloudColor, Color lavaColor, Color iceColor, float temperature, float bumpStrength, float iceCapStrength, int seed, UnityAction<SimpleBody> callback, GameObject obj) {
-
-            // Same global-seed caveat as for meteors. The texture pick happens after several
-            // waits.
-            Random.InitState(seed);
 
             ResourcesContainer resources = Bootstrap.GetInstance().Resources;
 
@@ -471,6 +466,8 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
 
             yield return new WaitForEndOfFrame();
 
+            // Seeded just before the pick, as for moons.
+            Random.InitState(seed);
             // Sub types the switch does not list get the terrestrial set.
             Texture2D secondaryTex = GetPlanetTextureArray(subType).Random();
             Texture2D detailTex = resources.Textures.Detail[0];
@@ -531,8 +528,6 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
         /// </summary>
         private static IEnumerator GenerateGasGiantCoroutine(long createdAt,
         bool isLaunched, string name, SimpleBody.BodyType type, SimpleBody.BodySubType subType, bool massModifierEnabled, float mass, bool massEditModifierEnabled, bool densityModifierEnabled, float density, bool densityEditModifierEnabled, bool positionLockedModifierEnabled, bool isPositionLocked, bool positionLockedEditModifierEnabled, bool spinSpeedModifierEnabled, float spinSpeed, bool spinSpeedEditModifierEnabled, bool spinAngleModifierEnabled, float spinAngle, bool spinAngleEditModifierEnabled, bool ringColorModifierEnabled, ColorArray ringColor, bool ringColorEditModifierEnabled, ColorArray[] colors, ColorArray color, bool colorModifierEnabled, bool colorEditModifierEnabled, bool layersModifierEnabled, int layers, bool layersEditModifierEnabled, float turbulence, float turbulenceSpeed, float temperature, int seed, UnityAction<SimpleBody> callback, GameObject obj) {
-
-            Random.InitState(seed);
 
             ResourcesContainer resources = Bootstrap.GetInstance().Resources;
 
@@ -641,7 +636,8 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             yield return new WaitForEndOfFrame();
 
             // Gas giants use two textures only, slot 0 main and slot 1 secondary. There is no
-            // detail slot.
+            // detail slot. Seeded just before the pick, as for moons.
+            Random.InitState(seed);
             Texture2D secondaryTex = resources.Textures.GasGiant.Random();
 
             BodyTexturer texturer = obj.AddComponent<BodyTexturer>();
