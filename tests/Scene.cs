@@ -139,6 +139,8 @@ namespace Tests {
             Assert.Equal((1, 512), (main.width, main.height));
             Assert.Same(Resources.Textures.Detail[0], materials[0].GetTexture("_DetailTex"));
             Assert.Equal(BodyTexturer.CoordinateMapping.CubeSphereMapped, body.GetComponent<BodyTexturer>().Mapping);
+            // Spun about its own, tilted axis, built at once or over frames.
+            Assert.Equal(Space.Self, body.Spin.RotationSpace);
             return materials;
         }
 

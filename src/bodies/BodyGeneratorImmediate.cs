@@ -25,7 +25,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
 
             // Adds the body gameObject components.
             BodySpin newSpin = newBody.AddComponent<BodySpin>();
-            newSpin.RotationSpace = Space.World;
+            newSpin.RotationSpace = Space.Self;
 
             SphereCollider newCollider = newBody.AddComponent<SphereCollider>();
             // A radius of 0.5 spans one unit of diameter in local space, so the trigger grows with
