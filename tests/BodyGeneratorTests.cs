@@ -25,6 +25,13 @@ namespace Tests {
             return arrived;
         }
 
+        // The planet of the built-at-once tests, built over frames.
+        private void PlanetAsync(bool atmosphere, SubType subType) {
+            BodyGenerator.GeneratePlanetAsync(CreatedAt, true, "Kepler", atmosphere, SimpleBody.BodyType.Planet, subType,
+                true, Mass, false, false, Density, true, true, true, false, false, 3, true, true, 4, false, false, Ring,
+                true, Colors, Chosen, true, false, 0.3f, 0.6f, Cloud, Color.white, Color.white, 290, 1, 1, Seed, Receive);
+        }
+
         [Fact]
         public void MeteorArrivesAtTheEndOfFrameSix() {
             BodyGenerator.GenerateMeteorAsync(CreatedAt, true, "Rock", SimpleBody.BodyType.Meteor, SubType.RockMeteor,
@@ -45,18 +52,14 @@ namespace Tests {
 
         [Fact]
         public void PlanetArrivesAtTheEndOfFrameTwentyThree() {
-            BodyGenerator.GeneratePlanetAsync(CreatedAt, true, "Kepler", true, SimpleBody.BodyType.Planet, SubType.Desert,
-                true, Mass, false, false, Density, true, true, true, false, false, 3, true, true, 4, false, false, Ring,
-                true, Colors, Chosen, true, false, 0.3f, 0.6f, Cloud, Color.white, Color.white, 290, 1, 1, Seed, Receive);
+            PlanetAsync(true, SubType.Desert);
 
             AssertPlanet(ArrivesAtTheEndOfFrame(23), SubType.Desert, 2, Resources.Textures.Desert[0]);
         }
 
         [Fact]
         public void PlanetOfASubTypeOutsideTheNineGetsTheTerrestrialSet() {
-            BodyGenerator.GeneratePlanetAsync(CreatedAt, true, "Kepler", false, SimpleBody.BodyType.Planet, SubType.Special,
-                true, Mass, false, false, Density, true, true, true, false, false, 3, true, true, 4, false, false, Ring,
-                true, Colors, Chosen, true, false, 0.3f, 0.6f, Cloud, Color.white, Color.white, 290, 1, 1, Seed, Receive);
+            PlanetAsync(false, SubType.Special);
 
             AssertPlanet(ArrivesAtTheEndOfFrame(23), SubType.Special, 1, Resources.Textures.Terrestrial[0]);
         }
@@ -71,9 +74,7 @@ namespace Tests {
             }
             Texture2D own = Planet(true, SubType.Desert).GetComponent<MeshRenderer>().materials[0].GetTexture("_SecondaryTex");
 
-            BodyGenerator.GeneratePlanetAsync(CreatedAt, true, "Kepler", true, SimpleBody.BodyType.Planet, SubType.Desert,
-                true, Mass, false, false, Density, true, true, true, false, false, 3, true, true, 4, false, false, Ring,
-                true, Colors, Chosen, true, false, 0.3f, 0.6f, Cloud, Color.white, Color.white, 290, 1, 1, Seed, Receive);
+            PlanetAsync(true, SubType.Desert);
             BodyGenerator.GenerateMoonAsync(CreatedAt, true, "Luna", SimpleBody.BodyType.Moon, SubType.Rocky, true, Mass,
                 false, false, Density, true, true, true, false, false, 3, true, true, 4, false, false, Ring, true, Colors,
                 Chosen, true, false, 0.3f, 0.6f, Cloud, Color.white, Color.white, 290, 1, 1, 7, delegate { });
