@@ -132,8 +132,8 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
 
             // The Roche handler instance is not parented under the body. It keeps its own place in
             // the scene and is outside the recursive layer change below.
-            GameObject rocheParticles = Object.Instantiate(values.Prefabs.BodyPrefabs.RocheHandler);
-            RocheLimitHandler rocheLimitHandler = rocheParticles.GetComponent<RocheLimitHandler>();
+            GameObject rocheHandler = Object.Instantiate(values.Prefabs.BodyPrefabs.RocheHandler);
+            RocheLimitHandler rocheLimitHandler = rocheHandler.GetComponent<RocheLimitHandler>();
 
             // Initialize the other body classes that need to be set up.
             inDestructionHandler.Initialize(inSetupBody, destructionParticleSystem,
@@ -224,8 +224,8 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             inSetupBody.Initialize(inAppearanceController, inEventHandler, inDestructionHandler, inBody.GetComponent<BodySpin>());
             inEventHandler.Initialize(inSetupBody);
 
-            GameObject rocheParticles = Object.Instantiate(values.Prefabs.BodyPrefabs.RocheHandler);
-            RocheLimitHandler rocheLimitHandler = rocheParticles.GetComponent<RocheLimitHandler>();
+            GameObject rocheHandler = Object.Instantiate(values.Prefabs.BodyPrefabs.RocheHandler);
+            RocheLimitHandler rocheLimitHandler = rocheHandler.GetComponent<RocheLimitHandler>();
 
             // Initialize the other body classes that need to be set up.
             inDestructionHandler.Initialize(inSetupBody, destructionParticleSystem,
@@ -348,8 +348,8 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             inSetupBody.Initialize(inAppearanceController, inEventHandler, inDestructionHandler, inBody.GetComponent<BodySpin>());
             inEventHandler.Initialize(inSetupBody);
 
-            GameObject rocheParticles = Object.Instantiate(values.Prefabs.BodyPrefabs.RocheHandler);
-            RocheLimitHandler rocheLimitHandler = rocheParticles.GetComponent<RocheLimitHandler>();
+            GameObject rocheHandler = Object.Instantiate(values.Prefabs.BodyPrefabs.RocheHandler);
+            RocheLimitHandler rocheLimitHandler = rocheHandler.GetComponent<RocheLimitHandler>();
 
             // Initialize the other body classes that need to be set up.
             inDestructionHandler.Initialize(inSetupBody, destructionParticleSystem,
@@ -487,8 +487,8 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             GasGiantBody inSetupBody = inBody.AddComponent<GasGiantBody>();
             inSetupBody.Initialize(inAppearanceController, inEventHandler, inDestructionHandler, inBody.GetComponent<BodySpin>());
 
-            GameObject rocheParticles = Object.Instantiate(values.Prefabs.BodyPrefabs.RocheHandler);
-            RocheLimitHandler rocheLimitHandler = rocheParticles.GetComponent<RocheLimitHandler>();
+            GameObject rocheHandler = Object.Instantiate(values.Prefabs.BodyPrefabs.RocheHandler);
+            RocheLimitHandler rocheLimitHandler = rocheHandler.GetComponent<RocheLimitHandler>();
 
             // Initialize the other body classes that need to be set up.
             inDestructionHandler.Initialize(inSetupBody, destructionParticleSystem, rocheLimitHandler);
@@ -605,8 +605,8 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             inSetupBody.SubType = subType;
             inSetupBody.Initialize(inAppearanceController, inEventHandler, inDestructionHandler, inBody.GetComponent<BodySpin>());
 
-            GameObject rocheParticles = Object.Instantiate(values.Prefabs.BodyPrefabs.RocheHandler);
-            RocheLimitHandler rocheLimitHandler = rocheParticles.GetComponent<RocheLimitHandler>();
+            GameObject rocheHandler = Object.Instantiate(values.Prefabs.BodyPrefabs.RocheHandler);
+            RocheLimitHandler rocheLimitHandler = rocheHandler.GetComponent<RocheLimitHandler>();
 
             // Initialize the other ancillary components.
             inDestructionHandler.Initialize(inSetupBody, inAppearanceController.DestructionParticles, rocheLimitHandler);
