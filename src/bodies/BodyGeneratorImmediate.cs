@@ -50,7 +50,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
         // Generates a body based what we tell it to.
         private static GameObject Generate(bool atmosphere) {
             // Gets the resources container.
-            ResourcesContainer values = Bootstrap.GetInstance().Resources;
+            ResourcesContainer resources = Bootstrap.GetInstance().Resources;
 
             // Calls the previous version of the function for more default behaviour.
             GameObject inBody = Generate();
@@ -58,18 +58,18 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             MeshRenderer bodyRenderer = inBody.GetComponent<MeshRenderer>();
 
             // Use the cube sphere mesh, and add the atmosphere material only if we want an atmosphere.
-            bodyMesh.mesh = values.Meshes.CubeSphere;
+            bodyMesh.mesh = resources.Meshes.CubeSphere;
             // Each slot gets a new Material copy. Per-body texture and shader changes then stay
             // off the shared assets in the resources container.
             bodyRenderer.materials = atmosphere ? new Material[] {
-                new Material(values.Materials.Planet),
-                new Material(values.Materials.Atmosphere),
+                new Material(resources.Materials.Planet),
+                new Material(resources.Materials.Atmosphere),
             } : new Material[] {
-                new Material(values.Materials.Planet)
+                new Material(resources.Materials.Planet)
             };
 
             // Apply the correct shader, cheaper to do it like this than to instatiate.
-            bodyRenderer.materials[0].shader = values.Materials.ActivePlanetShader;
+            bodyRenderer.materials[0].shader = resources.Materials.ActivePlanetShader;
 
             return inBody;
         }
@@ -91,7 +91,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             Random.InitState(seed);
 
             // Gets the resources container.
-            ResourcesContainer values = Bootstrap.GetInstance().Resources;
+            ResourcesContainer resources = Bootstrap.GetInstance().Resources;
 
             // Create the GameObject that is going to be the new body from one of the meteor models.
             GameObject inBody;
@@ -101,10 +101,10 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             // models; every other subtype falls through to the ice models.
             switch (subType) {
                 case SimpleBody.BodySubType.RockMeteor:
-                    inBody = Object.Instantiate(values.Prefabs.BodyPrefabs.RockMeteorBodyModels.Random());
+                    inBody = Object.Instantiate(resources.Prefabs.BodyPrefabs.RockMeteorBodyModels.Random());
                     break;
                 default:
-                    inBody = Object.Instantiate(values.Prefabs.BodyPrefabs.IceMeteorBodyModels.Random());
+                    inBody = Object.Instantiate(resources.Prefabs.BodyPrefabs.IceMeteorBodyModels.Random());
                     break;
             }
 
@@ -112,7 +112,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             inBody.AddComponent<JournalEntryHandler>();
 
             // Make sure the destruction particles are parented under the new body, and setup correctly.
-            GameObject destructionParticles = Object.Instantiate(values.Prefabs.BodyPrefabs.PlanetDestructionParticles);
+            GameObject destructionParticles = Object.Instantiate(resources.Prefabs.BodyPrefabs.PlanetDestructionParticles);
             // worldPositionStays false keeps the prefab's local offset, rotation and scale
             // relative to the body, so the particles sit at its centre and follow its scale.
             destructionParticles.transform.SetParent(inBody.transform, false);
@@ -125,14 +125,14 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             // missing, whereas the other generators add these with AddComponent.
             StandardDestructionHandler inDestructionHandler = inBody.GetComponent<StandardDestructionHandler>();
 
-            // Set up the MeteorBody class with the provided values.
+            // Set up the MeteorBody class with the provided resources.
             MeteorBody inSetupBody = inBody.GetComponent<MeteorBody>();
             inSetupBody.Initialize(inBody.GetComponent<MeteorAppearanceController>(), inEventHandler,
                 inDestructionHandler, inBody.GetComponent<BodySpin>());
 
             // The Roche handler instance is not parented under the body. It keeps its own place in
             // the scene and is outside the recursive layer change below.
-            GameObject rocheHandler = Object.Instantiate(values.Prefabs.BodyPrefabs.RocheHandler);
+            GameObject rocheHandler = Object.Instantiate(resources.Prefabs.BodyPrefabs.RocheHandler);
             RocheLimitHandler rocheLimitHandler = rocheHandler.GetComponent<RocheLimitHandler>();
 
             // Initialize the other body classes that need to be set up.
@@ -187,7 +187,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             return inSetupBody;
         }
 
-        // Generates a moon gameObject given the parameters that may be values.
+        // Generates a moon gameObject given the parameters that may be resources.
         public static SimpleBody GenerateMoon(long createdAt, bool isLaunched, string name, SimpleBody.BodyType type,
             SimpleBody.BodySubType subType, bool massModifierEnabled, float mass, bool massEditModifierEnabled,
             bool densityModifierEnabled, float density, bool densityEditModifierEnabled, bool positionLockedModifierEnabled,
@@ -200,7 +200,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             Random.InitState(seed);
 
             // Gets the resources container.
-            ResourcesContainer values = Bootstrap.GetInstance().Resources;
+            ResourcesContainer resources = Bootstrap.GetInstance().Resources;
 
             // Generate the body with an atmosphere.
             GameObject inBody = Generate(true);
@@ -211,7 +211,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             PlanetAppearanceController inAppearanceController = inBody.AddComponent<PlanetAppearanceController>();
 
             // Make sure the destruction particles are parented under the new body, and setup correctly.
-            GameObject destructionParticles = Object.Instantiate(values.Prefabs.BodyPrefabs.PlanetDestructionParticles);
+            GameObject destructionParticles = Object.Instantiate(resources.Prefabs.BodyPrefabs.PlanetDestructionParticles);
             destructionParticles.transform.SetParent(inBody.transform, false);
             ParticleSystem destructionParticleSystem = destructionParticles.GetComponent<ParticleSystem>();
 
@@ -219,12 +219,12 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             StandardDestructionHandler inDestructionHandler = inBody.AddComponent<StandardDestructionHandler>();
             MoonEventHandler inEventHandler = inBody.AddComponent<MoonEventHandler>();
 
-            // Set up the PlanetBody class with the provided values.
+            // Set up the PlanetBody class with the provided resources.
             PlanetBody inSetupBody = inBody.AddComponent<PlanetBody>();
             inSetupBody.Initialize(inAppearanceController, inEventHandler, inDestructionHandler, inBody.GetComponent<BodySpin>());
             inEventHandler.Initialize(inSetupBody);
 
-            GameObject rocheHandler = Object.Instantiate(values.Prefabs.BodyPrefabs.RocheHandler);
+            GameObject rocheHandler = Object.Instantiate(resources.Prefabs.BodyPrefabs.RocheHandler);
             RocheLimitHandler rocheLimitHandler = rocheHandler.GetComponent<RocheLimitHandler>();
 
             // Initialize the other body classes that need to be set up.
@@ -265,7 +265,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
 
             // Get any additional texture components that we are going to need. We don't have to do this in any 
             // particular order, as we already know which arrays the textures come from.
-            Texture2D inPlanetTexture = values.Textures.Moon.Random();
+            Texture2D inPlanetTexture = resources.Textures.Moon.Random();
             // The gradient is 1 pixel wide and 512 pixels tall. No pixels are written to it here;
             // it only reaches the material through the texturer.
             Texture2D inPlanetGradient = new Texture2D(1, 512);
@@ -325,7 +325,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             Random.InitState(seed);
 
             // Gets the resources container.
-            ResourcesContainer values = Bootstrap.GetInstance().Resources;
+            ResourcesContainer resources = Bootstrap.GetInstance().Resources;
 
             // Generate the body, with an atmosphere if requested.
             GameObject inBody = Generate(atmosphere);
@@ -335,7 +335,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             PlanetAppearanceController inAppearanceController = inBody.AddComponent<PlanetAppearanceController>();
 
             // Make sure the destruction particles are parented under the new body, and setup correctly.
-            GameObject destructionParticles = Object.Instantiate(values.Prefabs.BodyPrefabs.PlanetDestructionParticles);
+            GameObject destructionParticles = Object.Instantiate(resources.Prefabs.BodyPrefabs.PlanetDestructionParticles);
             destructionParticles.transform.SetParent(inBody.transform, false);
             ParticleSystem destructionParticleSystem = destructionParticles.GetComponent<ParticleSystem>();
 
@@ -343,12 +343,12 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             StandardDestructionHandler inDestructionHandler = inBody.AddComponent<StandardDestructionHandler>();
             PlanetEventHandler inEventHandler = inBody.AddComponent<PlanetEventHandler>();
 
-            // Set up the PlanetBody class with the provided values.
+            // Set up the PlanetBody class with the provided resources.
             PlanetBody inSetupBody = inBody.AddComponent<PlanetBody>();
             inSetupBody.Initialize(inAppearanceController, inEventHandler, inDestructionHandler, inBody.GetComponent<BodySpin>());
             inEventHandler.Initialize(inSetupBody);
 
-            GameObject rocheHandler = Object.Instantiate(values.Prefabs.BodyPrefabs.RocheHandler);
+            GameObject rocheHandler = Object.Instantiate(resources.Prefabs.BodyPrefabs.RocheHandler);
             RocheLimitHandler rocheLimitHandler = rocheHandler.GetComponent<RocheLimitHandler>();
 
             // Initialize the other body classes that need to be set up.
@@ -443,7 +443,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             Random.InitState(seed);
 
             // Gets the resources container.
-            ResourcesContainer values = Bootstrap.GetInstance().Resources;
+            ResourcesContainer resources = Bootstrap.GetInstance().Resources;
 
             // Create the GameObject that is going to be the new body we've been provided, using the new function.
             GameObject inBody = Generate();
@@ -458,20 +458,20 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             if (subType == SimpleBody.BodySubType.Special) {
                 inRenderer.materials = new Material[]
                 {
-                    new Material(values.Materials.ExtraBodyGasGiant),
-                    new Material(values.Materials.Atmosphere)
+                    new Material(resources.Materials.ExtraBodyGasGiant),
+                    new Material(resources.Materials.Atmosphere)
                 };
             } else {
                 inRenderer.materials = new Material[]
                 {
-                    new Material(values.Materials.GasGiant),
-                    new Material(values.Materials.Atmosphere)
+                    new Material(resources.Materials.GasGiant),
+                    new Material(resources.Materials.Atmosphere)
                 };
             }
 
             // The SimpleSphere mesh is paired with SimpleSphereMapped below, as the cube sphere
             // mesh is paired with CubeSphereMapped elsewhere.
-            inMesh.mesh = values.Meshes.SimpleSphere;
+            inMesh.mesh = resources.Meshes.SimpleSphere;
 
             // Add the appearance controller for this body and destruction handler to the body.
             GasGiantAppearanceController inAppearanceController = inBody.AddComponent<GasGiantAppearanceController>();
@@ -479,15 +479,15 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             GasGiantEventHandler inEventHandler = inBody.AddComponent<GasGiantEventHandler>();
 
             // Create and bind the destruction particle system to the body.
-            GameObject destructionParticles = Object.Instantiate(values.Prefabs.BodyPrefabs.GasGiantDestructionParticles);
+            GameObject destructionParticles = Object.Instantiate(resources.Prefabs.BodyPrefabs.GasGiantDestructionParticles);
             destructionParticles.transform.SetParent(inBody.transform, false);
             ParticleSystem destructionParticleSystem = destructionParticles.GetComponent<ParticleSystem>();
 
-            // Set up the GasGiantBody class with the provided values.
+            // Set up the GasGiantBody class with the provided resources.
             GasGiantBody inSetupBody = inBody.AddComponent<GasGiantBody>();
             inSetupBody.Initialize(inAppearanceController, inEventHandler, inDestructionHandler, inBody.GetComponent<BodySpin>());
 
-            GameObject rocheHandler = Object.Instantiate(values.Prefabs.BodyPrefabs.RocheHandler);
+            GameObject rocheHandler = Object.Instantiate(resources.Prefabs.BodyPrefabs.RocheHandler);
             RocheLimitHandler rocheLimitHandler = rocheHandler.GetComponent<RocheLimitHandler>();
 
             // Initialize the other body classes that need to be set up.
@@ -577,10 +577,10 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             Random.InitState(seed);
 
             // Gets the resources container.
-            ResourcesContainer values = Bootstrap.GetInstance().Resources;
+            ResourcesContainer resources = Bootstrap.GetInstance().Resources;
 
             // Create the GameObject that is going to be the new body from one of the star models.
-            GameObject inBody = Object.Instantiate(values.Prefabs.BodyPrefabs.StarBodyModels.Random());
+            GameObject inBody = Object.Instantiate(resources.Prefabs.BodyPrefabs.StarBodyModels.Random());
 
             // Add the JournalEntryHandler component.
             inBody.AddComponent<JournalEntryHandler>();
@@ -597,7 +597,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             inBody.AddComponent<BodyTrail>();
             inBody.AddComponent<BodyNameOverlay>();
 
-            // Set up the StarBody class with the provided values.
+            // Set up the StarBody class with the provided resources.
             StarBody inSetupBody = inBody.GetComponent<StarBody>();
             // Type and SubType are assigned before Initialize here. In the other generators they
             // are set later with the rest of the properties.
@@ -605,7 +605,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             inSetupBody.SubType = subType;
             inSetupBody.Initialize(inAppearanceController, inEventHandler, inDestructionHandler, inBody.GetComponent<BodySpin>());
 
-            GameObject rocheHandler = Object.Instantiate(values.Prefabs.BodyPrefabs.RocheHandler);
+            GameObject rocheHandler = Object.Instantiate(resources.Prefabs.BodyPrefabs.RocheHandler);
             RocheLimitHandler rocheLimitHandler = rocheHandler.GetComponent<RocheLimitHandler>();
 
             // Initialize the other ancillary components.
@@ -614,7 +614,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             // particles come from the prefab's appearance controller.
             rocheLimitHandler.Initialize(inSetupBody, inAppearanceController.RocheParticles);
 
-            GameObject goldilocksZone = Object.Instantiate(values.Prefabs.BodyPrefabs.GoldilocksZoneVisualizer);
+            GameObject goldilocksZone = Object.Instantiate(resources.Prefabs.BodyPrefabs.GoldilocksZoneVisualizer);
             // Parented without keeping its world position, so the zone centres on the star and
             // scales with it.
             goldilocksZone.transform.SetParent(inBody.transform, false);
@@ -655,7 +655,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             inSetupBody.Seed = seed;
             inSetupBody.AppearanceController.Initialize(inSetupBody, 0);
             // SetTemperature runs before its modifier flags are assigned, the reverse of the order
-            // used for the other values.
+            // used for the other resources.
             inSetupBody.SetTemperature(temperature);
             inSetupBody.TemperatureModifierEnabled = temperatureModifierEnabled;
             inSetupBody.TemperatureEditModifierEnabled = temperatureEditModifierEnabled;
