@@ -47,23 +47,23 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
 
             yield return new WaitForEndOfFrame();
 
-            MeshRenderer renderer = obj.AddComponent<MeshRenderer>();
+            obj.AddComponent<MeshRenderer>();
 
             yield return new WaitForEndOfFrame();
 
-            MeshFilter filter = obj.AddComponent<MeshFilter>();
+            obj.AddComponent<MeshFilter>();
 
             yield return new WaitForEndOfFrame();
 
-            JournalEntryHandler journalHandler = obj.AddComponent<JournalEntryHandler>();
+            obj.AddComponent<JournalEntryHandler>();
 
             yield return new WaitForEndOfFrame();
 
-            BodyTrail trail = obj.AddComponent<BodyTrail>();
+            obj.AddComponent<BodyTrail>();
 
             yield return new WaitForEndOfFrame();
 
-            BodyNameOverlay overlay = obj.AddComponent<BodyNameOverlay>();
+            obj.AddComponent<BodyNameOverlay>();
 
             yield return new WaitForEndOfFrame();
             
