@@ -1,5 +1,6 @@
 using UnityEngine;
 using uk.co.brirodex.pocketuniverse.resources;
+using uk.co.brirodex.pocketuniverse.resources.prefabs;
 using uk.co.brirodex.pocketuniverse.game.bodies.planets;
 using UnityEngine.Events;
 using System.Collections;
@@ -742,9 +743,9 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             // so the visualizer starts hidden.
             GameObject goldilocksObj = Object.Instantiate(resources.Prefabs.BodyPrefabs.GoldilocksZoneVisualizer);
             goldilocksObj.transform.SetParent(obj.transform, false);
-            uk.co.brirodex.pocketuniverse.resources.prefabs.GoldilocksZoneVisualizer goldilocks = goldilocksObj.GetComponent<uk.co.brirodex.pocketuniverse.resources.prefabs.GoldilocksZoneVisualizer>();
+            GoldilocksZoneVisualizer goldilocks = goldilocksObj.GetComponent<GoldilocksZoneVisualizer>();
             goldilocks.Body = body;
-            goldilocksObj.gameObject.SetActive(false);
+            goldilocksObj.SetActive(false);
 
             yield return new WaitForEndOfFrame();
 

@@ -623,7 +623,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             goldilocksZoneVisualizer.Body = inSetupBody;
 
             // The zone starts hidden, with its Body already assigned.
-            goldilocksZone.gameObject.SetActive(false);
+            goldilocksZone.SetActive(false);
 
             // Initialize the event handler, allowing the body to be registered.
             inEventHandler.Initialize(inSetupBody);

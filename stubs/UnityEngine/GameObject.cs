@@ -16,8 +16,6 @@ namespace UnityEngine {
 
         public bool activeSelf { get; private set; } = true;
 
-        public GameObject gameObject { get { return this; } }
-
         public int layer {
             get { return layerIndex; }
             set {
