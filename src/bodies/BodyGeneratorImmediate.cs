@@ -125,7 +125,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             // missing, whereas the other generators add these with AddComponent.
             StandardDestructionHandler inDestructionHandler = inBody.GetComponent<StandardDestructionHandler>();
 
-            // Set up the MeteorBody class with the provided resources.
+            // Set up the MeteorBody class with the provided values.
             MeteorBody inSetupBody = inBody.GetComponent<MeteorBody>();
             inSetupBody.Initialize(inBody.GetComponent<MeteorAppearanceController>(), inEventHandler,
                 inDestructionHandler, inBody.GetComponent<BodySpin>());
@@ -187,7 +187,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             return inSetupBody;
         }
 
-        // Generates a moon gameObject given the parameters that may be resources.
+        // Generates a moon gameObject given the parameters that may be provided.
         public static SimpleBody GenerateMoon(long createdAt, bool isLaunched, string name, SimpleBody.BodyType type,
             SimpleBody.BodySubType subType, bool massModifierEnabled, float mass, bool massEditModifierEnabled,
             bool densityModifierEnabled, float density, bool densityEditModifierEnabled, bool positionLockedModifierEnabled,
@@ -219,7 +219,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             StandardDestructionHandler inDestructionHandler = inBody.AddComponent<StandardDestructionHandler>();
             MoonEventHandler inEventHandler = inBody.AddComponent<MoonEventHandler>();
 
-            // Set up the PlanetBody class with the provided resources.
+            // Set up the PlanetBody class with the provided values.
             PlanetBody inSetupBody = inBody.AddComponent<PlanetBody>();
             inSetupBody.Initialize(inAppearanceController, inEventHandler, inDestructionHandler, inBody.GetComponent<BodySpin>());
             inEventHandler.Initialize(inSetupBody);
@@ -343,7 +343,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             StandardDestructionHandler inDestructionHandler = inBody.AddComponent<StandardDestructionHandler>();
             PlanetEventHandler inEventHandler = inBody.AddComponent<PlanetEventHandler>();
 
-            // Set up the PlanetBody class with the provided resources.
+            // Set up the PlanetBody class with the provided values.
             PlanetBody inSetupBody = inBody.AddComponent<PlanetBody>();
             inSetupBody.Initialize(inAppearanceController, inEventHandler, inDestructionHandler, inBody.GetComponent<BodySpin>());
             inEventHandler.Initialize(inSetupBody);
@@ -483,7 +483,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             destructionParticles.transform.SetParent(inBody.transform, false);
             ParticleSystem destructionParticleSystem = destructionParticles.GetComponent<ParticleSystem>();
 
-            // Set up the GasGiantBody class with the provided resources.
+            // Set up the GasGiantBody class with the provided values.
             GasGiantBody inSetupBody = inBody.AddComponent<GasGiantBody>();
             inSetupBody.Initialize(inAppearanceController, inEventHandler, inDestructionHandler, inBody.GetComponent<BodySpin>());
 
@@ -597,7 +597,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             inBody.AddComponent<BodyTrail>();
             inBody.AddComponent<BodyNameOverlay>();
 
-            // Set up the StarBody class with the provided resources.
+            // Set up the StarBody class with the provided values.
             StarBody inSetupBody = inBody.GetComponent<StarBody>();
             // Type and SubType are assigned before Initialize here. In the other generators they
             // are set later with the rest of the properties.
@@ -655,7 +655,7 @@ namespace uk.co.brirodex.pocketuniverse.game.bodies {
             inSetupBody.Seed = seed;
             inSetupBody.AppearanceController.Initialize(inSetupBody, 0);
             // SetTemperature runs before its modifier flags are assigned, the reverse of the order
-            // used for the other resources.
+            // used for the other values.
             inSetupBody.SetTemperature(temperature);
             inSetupBody.TemperatureModifierEnabled = temperatureModifierEnabled;
             inSetupBody.TemperatureEditModifierEnabled = temperatureEditModifierEnabled;
